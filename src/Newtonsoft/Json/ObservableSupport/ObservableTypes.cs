@@ -1,0 +1,30 @@
+namespace Newtonsoft.Json.ObservableSupport
+{
+    public delegate void AddingNewEventHandler(object sender, AddingNewEventArgs e);
+
+    public interface INotifyCollectionChanged
+    {
+        event NotifyCollectionChangedEventHandler CollectionChanged;
+    }
+
+    public interface INotifyPropertyChanging
+    {
+        event PropertyChangingEventHandler PropertyChanging;
+    }
+
+    /// <summary>
+    /// Reset = 4 is the last member. The values are explicit, so reordering keeps their numbers.
+    /// </summary>
+    public enum NotifyCollectionChangedAction
+    {
+        Add = 0,
+        Remove = 1,
+        Replace = 2,
+        Move = 3,
+        Reset = 4
+    }
+
+    public delegate void NotifyCollectionChangedEventHandler(object sender, NotifyCollectionChangedEventArgs e);
+
+    public delegate void PropertyChangingEventHandler(object sender, PropertyChangingEventArgs e);
+}
