@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Builds the game's two levels from its own classes, as Unity's scene loading would: objects are
-/// placed first, then their components are added and their inspector fields set. Missing art
+/// placed, their components added and their inspector fields set, and Awake runs once the level
+/// is built. Missing art
 /// (textures, fonts, clips) is a blank placeholder.
 /// </summary>
 public static class Scenes

@@ -12,6 +12,7 @@ namespace UnityEngine
             public string kind, text;
             public Rect rect;
             public Texture texture;
+            public GUIStyle style;
             public override string ToString() { return kind + " '" + text + "' " + rect; }
         }
 
@@ -19,25 +20,25 @@ namespace UnityEngine
         public static List<Drawn> drawn = new List<Drawn>();
         public static Matrix4x4 matrix = Matrix4x4.identity;
 
-        static bool Record(string kind, Rect r, string text, Texture texture)
+        static bool Record(string kind, Rect r, string text, GUIStyle style, Texture texture = null)
         {
             Vector3 a = matrix.MultiplyPoint3x4(new Vector3(r.x, r.y, 0));
             Vector3 b = matrix.MultiplyPoint3x4(new Vector3(r.x + r.width, r.y + r.height, 0));
             Rect screen = new Rect(a.x, a.y, b.x - a.x, b.y - a.y);
-            drawn.Add(new Drawn { kind = kind, rect = screen, text = text, texture = texture });
+            drawn.Add(new Drawn { kind = kind, rect = screen, text = text, style = style, texture = texture });
             return Input.clickPoint.HasValue && screen.Contains(Input.clickPoint.Value);
         }
 
-        public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, style.normal.background); }
-        public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, null, image); }
+        public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, style); }
+        public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, null, null, image); }
 
         /// <summary>True when the host clicked inside it in this frame.</summary>
-        public static bool Button(Rect position, string text, GUIStyle style) { return Record("Button", position, text, style.normal.background); }
+        public static bool Button(Rect position, string text, GUIStyle style) { return Record("Button", position, text, style); }
 
         /// <summary>Flips when the host clicked inside it in this frame.</summary>
         public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
         {
-            return Record("Toggle", position, text, style.normal.background) ? !value : value;
+            return Record("Toggle", position, text, style) ? !value : value;
         }
     }
 

@@ -88,6 +88,7 @@ namespace UnityEngine
 
         internal void AwakeAll()
         {
+            if (Engine.building) return;
             foreach (Component c in GetComponentsInChildren<Component>())
             {
                 if (c.awoken) continue;
@@ -101,7 +102,7 @@ namespace UnityEngine
             T c = new T();
             c.go = this;
             components.Add(c);
-            if (activeInHierarchy) { c.awoken = true; Engine.Send(c, "Awake"); }
+            if (activeInHierarchy && !Engine.building) { c.awoken = true; Engine.Send(c, "Awake"); }
             return c;
         }
 
