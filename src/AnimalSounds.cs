@@ -12,9 +12,8 @@ public class AnimalSounds : MonoBehaviour {
 	public AudioClip[] sounds;
 	// Update is called once per frame
 	void  Update () {
-		// Random.Range with ints 1 and 3 yields 1 or 2, so sounds needs at least three clips and
-		// index 0 is never picked.
-		int i = Random.Range(1,3);
+		// Random.Range with ints excludes the max, so any clip of sounds can be picked.
+		int i = Random.Range(0,sounds.Length);
 		timer += Time.deltaTime;
 		if (timer >= timeBetweenSounds)
 		{
@@ -28,7 +27,7 @@ public class AnimalSounds : MonoBehaviour {
 	}
 	public void PlaySound()
 	{
-		int i = Random.Range(1,3);
+		int i = Random.Range(0,sounds.Length);
 		GetComponent<AudioSource>().clip = sounds[i];
 	    audio.Play();
 	}

@@ -25,12 +25,11 @@ public class cameraFollow : MonoBehaviour
     
     if (smoothRotation) 
     {
-    // Uses target.up so the camera rolls with the target. The non-smooth branch uses -target.up
-    // instead.
+    // Uses target.up so the camera rolls with the target, in both branches.
     Quaternion wantedRotation = Quaternion.LookRotation(target.position - transform.position, target.up);
       transform.rotation = Quaternion.Slerp (transform.rotation, wantedRotation, Time.deltaTime * rotationDamping);
     }
-    else transform.LookAt (target, -target.up);
+    else transform.LookAt (target, target.up);
     
   }
 }
