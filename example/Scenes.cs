@@ -166,7 +166,7 @@ public static class Scenes
 
         GameObject dog = Make("dog", new Vector3(5, 0, -5));
         dog.AddComponent<Animator>();
-        Controller(dog, 0.5f, 0.4f);
+        Controller(dog, 1.2f, 0.4f);
         dog.AddComponent<DogControl>();
         Sounds(dog, "bark");
 
