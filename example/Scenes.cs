@@ -141,6 +141,7 @@ public static class Scenes
         player.AddComponent<Animator>();
         Controller(player, 2, 0.5f);
         player.AddComponent<LocomotionPlayer>();
+        player.AddComponent<JoystickToEvents>();
 
         GameObject followCamera = Make("Follow Camera", new Vector3(0, 3, -3));
         followCamera.AddComponent<Camera>();

@@ -30,7 +30,7 @@ namespace UnityEngine
         /// <summary>Clones a GameObject with its components and children, placed at position and rotation.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject go = original as GameObject ?? ((Component)original).gameObject;
+            GameObject go = (GameObject)original;
             GameObject copy = go.Clone(null);
             copy.name = go.name + "(Clone)";
             copy.transform.position = position;
@@ -63,7 +63,6 @@ namespace UnityEngine
         bool active = true;
         public string tag = "Untagged";
         public Transform transform { get; private set; }
-        public GameObject gameObject { get { return this; } }
 
         public GameObject(string name = "New Game Object")
         {
