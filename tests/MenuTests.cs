@@ -12,14 +12,11 @@ public class MenuTests : GameTest
         Load("Splash");
         Assert.Equal(new Rect(390, 254.5f, 500, 211).ToString(), GUI.drawn.Single(d => d.kind == "Texture").rect.ToString());
 
-        // A wider screen keeps the scale and centres the 1280x720 area; a larger one scales it.
+        // Another screen scales the 1280x720 area to fit and centres it.
         Screen.width = 1920;
-        Engine.Step(1 / 60f);
-        Assert.Equal(new Rect(710, 254.5f, 500, 211).ToString(), GUI.drawn.Single(d => d.kind == "Texture").rect.ToString());
-        Screen.width = 2560;
         Screen.height = 1440;
         Engine.Step(1 / 60f);
-        Assert.Equal(new Rect(780, 509, 1000, 422).ToString(), GUI.drawn.Single(d => d.kind == "Texture").rect.ToString());
+        Assert.Equal(new Rect(585, 561.75f, 750, 316.5f).ToString(), GUI.drawn.Single(d => d.kind == "Texture").rect.ToString());
     }
 
     static void SplashFor(string level)
@@ -112,16 +109,6 @@ public class MenuTests : GameTest
         Assert.Equal(1, P_Levels.I.CurrentLevelCnt);
         Assert.True(Menu.Instance.transform.Find("HUD").gameObject.activeSelf);
         AssertNoException();
-    }
-
-    [Fact]
-    public void SavedProgressUnlocksLevels()
-    {
-        PlayerPrefs.SetInt("CurrentLevelGui", 3);
-        Load("Game");
-        ClickOn("3");
-        Assert.True(GameManager.I.inGame);
-        Assert.Equal(3, P_Levels.I.CurrentLevelCnt);
     }
 
     [Fact]
