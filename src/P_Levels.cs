@@ -120,6 +120,8 @@ public class P_Levels : ALRORIOSingleton<P_Levels>
 
         audio.SetActive(true);
 
+		//point the references at the selected vehicle before it is readied
+        ReferenceManager.I.RefreshRefrences();
 		
 		//increase the number of levels played
         levelsPlayed++;

@@ -14,5 +14,6 @@ public class ReferenceManager : ALRORIOSingleton<ReferenceManager>
     {
         player = VehicleSelection.I.SelectedVehicle;
         carControl = player.GetComponent<CarControl>();
+        playerHealth = player.GetComponent<PlayerHealth>();
     }
 }

@@ -44,6 +44,19 @@ public class RoundTests : GameTest
     }
 
     [Fact]
+    public void AnotherVehicleChosenInTheGarageIsTheOneReadied()
+    {
+        Load("Game");
+        GameObject second = (GameObject)Object.Instantiate(Car, Car.transform.position, Car.transform.rotation);
+        VehicleSelection.I.vehicles = new[] { Car, second };
+        PlayerPrefs.SetInt(PlayerPrefsKeys.GarageSelectedCar, 1);
+        GameManager.I.StartGame();
+        CarControl car = second.GetComponent<CarControl>();
+        Assert.True(car.brakeInput == 1 && car.handbrakeInput == 1 && car.readUserInput);
+        Assert.Same(second.GetComponent<PlayerHealth>(), ReferenceManager.I.playerHealth);
+    }
+
+    [Fact]
     public void VerticalDrivesTheCarAndHorizontalTurnsWheelAndCarUntilThePlayerIsDisabled()
     {
         StartLevel(1);
