@@ -77,9 +77,9 @@ public class LocomotionPlayer : MonoBehaviour
 			{
 				currentHorse = hit.transform.gameObject;
 				mountPoint = currentHorse.transform.Find("horseMountPoint");
-				// GetKey, not GetKeyDown, so each frame E is held snaps to the mount point again
-				// and starts another getOnHorse coroutine.
-				if(Input.GetKey(KeyCode.E))
+				// GetKey, not GetKeyDown, as the frame E goes down returns above; once riding,
+				// holding E starts no other getOnHorse coroutine.
+				if(Input.GetKey(KeyCode.E) && !ridingHorse)
 				{ 
 					transform.position = mountPoint.position;
 					transform.rotation = mountPoint.rotation;	
@@ -124,13 +124,14 @@ public class LocomotionPlayer : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The 1.6 s wait lets the mount animation play. Then the player is parented to the horse's
-	/// backBone, raised 0.1 units and aligned to the saddle.
+	/// The 1.6 s wait lets the mount animation play. Then, unless F got off meanwhile, the player
+	/// is parented to the horse's backBone, raised 0.1 units and aligned to the saddle.
 	/// </summary>
 	IEnumerator getOnHorse ()
 	{
 		{
 			yield return new WaitForSeconds (1.6f);
+			if(!ridingHorse) yield break;
 			animator.applyRootMotion = false;
 			currentHorse.GetComponent<HorseControl>().canControll = true;
 			transform.parent = currentHorse.GetComponent<HorseControl>().backBone.transform;

@@ -57,7 +57,17 @@ public class WorldTests : GameTest
         Load("Game");
         GameObject horse = Named("horse");
         HorseControl control = horse.GetComponent<HorseControl>();
+        // F before the mount is done calls it off.
         Player.transform.position = horse.transform.position - new Vector3(0, 0, 2.5f);
+        PressE(2);
+        Input.SetKey(KeyCode.F, true);
+        Run(2);
+        Input.SetKey(KeyCode.F, false);
+        Assert.False(control.canControll);
+        Assert.Null(Player.transform.parent);
+
+        Player.transform.position = horse.transform.position - new Vector3(0, 0, 2.5f);
+        Player.transform.rotation = Quaternion.identity;
         PressE(2);
         Assert.Equal(horse.transform.Find("horseMountPoint").position, Player.transform.position);
         Run(1.5f);
