@@ -131,7 +131,6 @@ public class FSM : MonoBehaviour {
 	}
 	void BackHome() { 		
 		speed = 2;
-		Moving();
 		target = homePosition; 
 		Moving();
 
