@@ -16,14 +16,14 @@ public class Crow : MonoBehaviour {
     
 	    // Aims each frame at a new random point around target, and the slow Slerp turns this into
 	    // wandering. It moves 1/speed units per frame.
-	    var linq = target.position
+	    var toWanderPoint = target.position
 	        + (Random.insideUnitSphere * 50)
 	           + (Vector3.up * Random.Range(-50, 50))
 	            - transform.position;
-	    var point = transform.forward;
-	    var angleL = Quaternion.LookRotation(linq);
-	    transform.rotation = Quaternion.Slerp(transform.rotation, angleL, Time.deltaTime * 0.5f);
-	    transform.position += point / speed;
+	    var forward = transform.forward;
+	    var lookRotation = Quaternion.LookRotation(toWanderPoint);
+	    transform.rotation = Quaternion.Slerp(transform.rotation, lookRotation, Time.deltaTime * 0.5f);
+	    transform.position += forward / speed;
 		
 	}
 }

@@ -18,8 +18,8 @@ public class ImageChanger : MonoBehaviour {
 			if(++current >= textures.Length)
 				current = 0;
 			
-			var b4 = Menu.Instance.gameObject.GetComponentsInChildren<MoreGamesImageMenu>();
-			foreach(MoreGamesImageMenu menu in b4)
+			var menus = Menu.Instance.gameObject.GetComponentsInChildren<MoreGamesImageMenu>();
+			foreach(MoreGamesImageMenu menu in menus)
 			{
 				menu.ChangeTexture(textures[current]);
 			}

@@ -39,9 +39,9 @@ public class LinkManager : ALRORIOSingleton< LinkManager>
 
         // Both schemes are checked because Contains matches the literal prefix.
         if (Application.absoluteURL.Contains("http://www.flashgamelicense.com") || Application.absoluteURL.Contains("https://www.flashgamelicense.com")) { 
-            foreach (GameObject bugger in BratalinLogos)
+            foreach (GameObject logo in BratalinLogos)
             {
-                bugger.SetActive(false);
+                logo.SetActive(false);
             }
 
         }

@@ -9,13 +9,13 @@ public class SplashLoading: MonoBehaviour
 	public string SceneToLoad;
 	private bool downloaded;
 	
-	private float times;
+	private float startTime;
 	
 	// Use this for initialization
 	void Start () 
 	{
 		// Start time, used to take the download time off Delay.
-		times = Time.time;
+		startTime = Time.time;
 	}
 	
 	void OnGUI()
@@ -39,7 +39,7 @@ public class SplashLoading: MonoBehaviour
 				
 				// Delay becomes what is left of the minimum splash time. For example, a Delay of 3
 				// after a 1.2 s download waits 1.8 s.
-				Delay = Delay - (Time.time - times);
+				Delay = Delay - (Time.time - startTime);
 				
 				// A download longer than Delay gives a negative value, which is clamped so loading
 				// begins at once.
