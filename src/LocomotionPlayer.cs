@@ -29,7 +29,7 @@ public class LocomotionPlayer : MonoBehaviour
 		// Update parameters from input.
 		if(animator && Camera.main)
 		{
-		_jump = (Input.GetButton("Jump")) ? true : false;
+		_jump = Input.GetButton("Jump");
 			// JoystickToEvents updates Speed/Direction based on input joystick position, root orientation and camera orientation.
 			// Speed is in range [0; 1] and Direction is in [-1; 1] which is a convenient representation for BS values.
 			// The continuous motion FSM state uses these parameters to update it's internal animation blend tree.
