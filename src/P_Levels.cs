@@ -183,9 +183,6 @@ public class P_Levels : ALRORIOSingleton<P_Levels>
     }
     void EnableSelectedVehicleFromVehicleSelection()
     {
-        // References are refreshed before enabling so carControl and player point at the selected
-        // vehicle.
-        ReferenceManager.I.RefreshRefrences();
         VehicleSelection.I.EnableSelectedVehicle();
     }
     #endregion
